@@ -1,0 +1,150 @@
+using System;
+using System.Text.RegularExpressions;
+
+namespace brarora
+{
+    /// <summary>
+    /// Turns a search pattern into one or more regular expressions; each "and" condition becomes a
+    /// separate entry in the result.
+    /// </summary>
+    public class RegexForSearchFile
+    {
+
+        /// <summary>
+        /// ファイル検索クラスで検索文字列から使う正規表現で指定するクラスを取り出す
+        /// </summary>
+        /// <param name="source">検索文字列</param>
+        /// <param name="igonoreCase">大文字小文字を区別しないか</param>
+        /// <param name="includeSpace">常に半角スペースをスペースとして認識するか</param>
+        /// <returns>ファイル名とパスを対象に使う正規表現クラスの配列</returns>
+        public static Regex[] GetRegex(string source, bool igonoreCase, bool includeSpace)
+        {
+
+            // An empty pattern yields a single regex that matches every name.
+            if (string.IsNullOrEmpty(source)) return new Regex[] { new Regex(@".*", RegexOptions.Compiled) };
+        
+            string s = source;
+
+            var resultXmls = new System.Collections.Generic.List<string>();
+            if (!includeSpace){
+
+                // The lookahead requires an even number of quotes after the match, so only
+                // operators outside quoted text count. Removing every "and", "&" or "+" clause
+                // leaves the first condition as element 0.
+                resultXmls.Add(Regex.Replace(s, @"(;*\s*(and |&|\+))(?=(([^""]*""){2})*[^""]*$).*?(?=(;*\s*(and |&|\+)|$)(?=(([^""]*""){2})*[^""]*$))", string.Empty, RegexOptions.IgnoreCase));
+                foreach (Match m1 in Regex.Matches(s, @"(;*\s*(and |&|\+))(?=(([^""]*""){2})*[^""]*$).*?(?=(;*\s*(and |&|\+)|$)(?=(([^""]*""){2})*[^""]*$))", RegexOptions.IgnoreCase))
+                {
+                    // Each removed clause becomes its own entry, with its leading operator
+                    // stripped by GetAndCondition.
+                    resultXmls.Add(Regex.Replace(m1.Value, @"^.*$", new MatchEvaluator(GetAndCondition)));
+                }
+
+
+                for (var i1 = 0; i1 < resultXmls.Count; i1++)
+                {
+                    // An odd number of quotes cannot be paired, so the pattern is rejected.
+                    if (Regex.Matches(resultXmls[i1], @"""").Count % 2 != 0) throw new ArgumentException();
+
+                    resultXmls[i1] = Regex.Replace(resultXmls[i1], @"[^""]+(?=(([^""]*""){2})*[^""]*$)", new MatchEvaluator(GetRegexOfFileName)); // 「"」で囲まれていない部分の特殊文字を変換する
+                    // Example: "*.txt or *.log" becomes ".*\.txt or .*\.log" after the previous
+                    // step and ".*\.txt|.*\.log" after this one.
+                    resultXmls[i1] = Regex.Replace(resultXmls[i1], @"(;*\s*or\s|;)(?=(([^""]*""){2})*[^""]*$)", @"|", RegexOptions.IgnoreCase); //「or」「;」を「|」に変換
+                    // Example: "a b" becomes "a|b"; spaces inside quotes are kept.
+                    resultXmls[i1] = Regex.Replace(resultXmls[i1], @"\s(?=(([^""]*""){2})*[^""]*$)(?=[^.]*)", @"|"); //空白を「|」に変換
+                    resultXmls[i1] = Regex.Replace(resultXmls[i1], @"\|{2,}(?=(([^""]*""){2})*[^""]*$)", @"|"); //「||」を「|」に変換
+
+                    // A quoted term must match the whole name: "a.txt" becomes ^a\.txt$ once the
+                    // quotes are removed below. Wildcards inside quotes are still converted.
+                    resultXmls[i1] = Regex.Replace(resultXmls[i1], @"""[^""]+""", new MatchEvaluator(GetRegexOfCompleteFileName));              
+                    resultXmls[i1] = resultXmls[i1].Replace("\"", string.Empty);
+                }           
+
+            }
+            else
+            {
+                // Each match runs up to the next ':' or the end; following segments start with
+                // ':', which is removed below. Spaces stay literal here.
+                var rs = Regex.Matches(s, @".+?((?=:)|(?=$))");
+                foreach (Match m1 in rs)
+                {
+                    var m = m1.Value;
+                    if (Regex.Matches(m, @"""").Count % 2 != 0) throw new ArgumentException();
+
+                    string r = ConvertToRegex(m);
+                    foreach (Match m2 in Regex.Matches(r, @"""[^""]+"""))
+                    {
+                        // Inside quotes, '/' is rejected because it is turned into alternation
+                        // below.
+                        if (m2.Value.IndexOf("/") >= 0) throw new ArgumentException();
+                    }
+                    r = Regex.Replace(r, @"""[^""]+""", new MatchEvaluator(GetRegexOfCompleteMatch));
+                    r = r.Replace(":", string.Empty).Replace("/", "|");
+                    r = r.Replace("\"", string.Empty);
+                
+                    resultXmls.Add(r);
+                }
+
+
+            }
+
+            var rtrn = new System.Collections.Generic.List<Regex>();
+            foreach (var  rx in resultXmls)
+            {
+                if (igonoreCase)
+                    rtrn.Add(new Regex(rx, RegexOptions.IgnoreCase | RegexOptions.Compiled));
+                else
+                    rtrn.Add(new Regex(rx, RegexOptions.Compiled));
+            }
+
+            return rtrn.ToArray();
+        }
+
+        /// <summary>
+        /// パターン文字列から正規表現に変換する
+        /// </summary>
+        /// <param name="beforeString">変換前の文字列</param>
+        /// <returns>変換した文字列</returns>
+        private static string ConvertToRegex(string beforeString)
+        {
+            // '*' becomes ".*" and '?' becomes "."; the other listed metacharacters are escaped.
+            // '|' and '\' pass through unchanged as regex syntax.
+            var s = beforeString;
+            s = Regex.Replace(s, @"\[", @"\[");
+            s = Regex.Replace(s, @"\]", @"\]");
+            s = Regex.Replace(s, @"\{", @"\{");
+            s = Regex.Replace(s, @"\}", @"\}");
+            s = Regex.Replace(s, @"\(", @"\(");
+            s = Regex.Replace(s, @"\)", @"\)");
+            s = Regex.Replace(s, @"\$", @"\$");
+            // The dot is escaped before '*' is converted; the other order would also escape the
+            // dot in ".*".
+            s = Regex.Replace(s, @"\.", @"\.");
+            s = Regex.Replace(s, @"\*", @".*");
+            s = Regex.Replace(s, @"\+", @"\+");
+            s = Regex.Replace(s, @"\?", @".");
+            s = Regex.Replace(s, @"\^", @"\^");
+            return s;
+        }
+
+        private static string GetAndCondition(Match match)
+        {
+            // Strips leading spaces or ';', then the operator and the spaces after it.
+            return Regex.Replace(match.Value, @"^(\s|;)*(and |&|\+)\s*", string.Empty, RegexOptions.IgnoreCase);
+        }
+
+        private static string GetRegexOfFileName(Match match)
+        {
+            return ConvertToRegex(match.Value);
+        }
+
+        private static string GetRegexOfCompleteFileName(Match match)
+        {
+            return string.Format("^{0}$", ConvertToRegex(match.Value));
+        }
+
+        private static string GetRegexOfCompleteMatch(Match match)
+        {
+            return string.Format("^{0}$", match.Value);
+        }
+    }
+}
