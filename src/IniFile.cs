@@ -29,7 +29,7 @@ public class IniFile {
   // iniファイルを読み込む
   public void Load(string fileName) {
     byte[] buffer= new byte[1024];
-    uint result= NativeMethods.Kernel32.GetPrivateProfileStringA(null, null, lpDefault,
+    uint result= Win32Api.Kernel32.GetPrivateProfileStringA(null, null, lpDefault,
                 buffer, (uint)buffer.Length, fileName);
 
     // 失敗、または内容が何もない場合は例外とする
@@ -49,7 +49,7 @@ public class IniFile {
 
     foreach (string sectionName in sectionNames) {
       Array.Clear(buffer, 0, buffer.Length);
-      result= NativeMethods.Kernel32.GetPrivateProfileStringA(sectionName, null, lpDefault,
+      result= Win32Api.Kernel32.GetPrivateProfileStringA(sectionName, null, lpDefault,
                 buffer, (uint)buffer.Length, fileName);
       string[] keyNames;
       
@@ -63,7 +63,7 @@ public class IniFile {
       foreach (string keyName in keyNames) {
         Array.Clear(buffer, 0, buffer.Length);
         result= 
-          NativeMethods.Kernel32.GetPrivateProfileStringA(sectionName, keyName, lpDefault,
+          Win32Api.Kernel32.GetPrivateProfileStringA(sectionName, keyName, lpDefault,
             buffer, (uint)buffer.Length, fileName);
         
         try {
@@ -86,13 +86,13 @@ public class IniFile {
     foreach (string sectionName in Sections.Keys) {
       Section section= Sections[sectionName];
       foreach (string keyName in section.Keys.Keys) {
-        if (! NativeMethods.Kernel32.WritePrivateProfileStringA(sectionName, keyName,
+        if (! Win32Api.Kernel32.WritePrivateProfileStringA(sectionName, keyName,
                                   section.Keys[keyName], fileName)) {
           throw new Exception("ファイルが保存できません。");
         }
       }
     }
-    NativeMethods.Kernel32.WritePrivateProfileStringA(null, null, null, fileName);
+    Win32Api.Kernel32.WritePrivateProfileStringA(null, null, null, fileName);
   }
 
   /// <summary>

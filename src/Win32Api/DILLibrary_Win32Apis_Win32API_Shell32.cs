@@ -37,7 +37,7 @@ namespace Win32API
         /// <param name="lpFileOp">Structure that contains information this function needs to carry out the specified operation.</param>
         /// <returns>Zero if successful; otherwise nonzero.</returns>
         [DllImport(AssemblyName, EntryPoint = "SHFileOperation", CharSet = CharSet.Unicode)]
-        public static extern int SHFileOperation(ref SHFILEOPSTRUCT lpFileOp);
+        public static extern int SHFileOperation(ref Win32Api.SHFILEOPSTRUCT lpFileOp);
 
         /// <summary>
         /// Displays a merged property sheet for a set of files.

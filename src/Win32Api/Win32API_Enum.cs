@@ -43,4 +43,58 @@ namespace Win32Api
         private int right;
         private int bottom;
     }
+    /// <summary>
+    /// SHFILEOPSTRUCT の wFunc に渡す操作の種類です。
+    /// </summary>
+    public enum FO : uint
+    {
+        MOVE = 1,
+        COPY = 2,
+        DELETE = 3
+    }
+
+    /// <summary>
+    /// SHFILEOPSTRUCT の fFlags です。Windows では WORD なので ushort にしています。
+    /// </summary>
+    [System.Flags]
+    public enum FILEOP_FLAGS : ushort
+    {
+        FOF_SILENT = 0x4,
+        FOF_RENAMEONCOLLISION = 0x8,
+        FOF_WANTMAPPINGHANDLE = 0x20,
+        FOF_ALLOWUNDO = 0x40
+    }
+
+    /// <summary>
+    /// FLASHWINFO の dwFlags です。ALL は CAPTION と TRAY、TIMERNOFG はウィンドウが前面に来るまで点滅させます。
+    /// </summary>
+    [System.Flags]
+    public enum FLASHW : uint
+    {
+        ALL = 3,
+        TIMERNOFG = 0xC
+    }
+
+    /// <summary>
+    /// IFileDialog.SetOptions に渡すオプションです。
+    /// </summary>
+    [System.Flags]
+    public enum FILEOPENDIALOGOPTIONS : uint
+    {
+        FOS_PICKFOLDERS = 0x20
+    }
+
+    /// <summary>
+    /// THUMBBUTTON の Flags です。
+    /// </summary>
+    [System.Flags]
+    public enum THUMBBUTTONFLAGS
+    {
+        THBF_ENABLED = 0,
+        THBF_DISABLED = 1,
+        THBF_DISMISSONCLICK = 2,
+        THBF_NOBACKGROUND = 4,
+        THBF_HIDDEN = 8,
+        THBF_NONINTERACTIVE = 0x10
+    }
 }

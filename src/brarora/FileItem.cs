@@ -18,6 +18,7 @@ namespace brarora {
 		public readonly string Extension = string.Empty;
 		public readonly bool IsDirectory;
 		public readonly long Length;
+		public readonly IconType Icon = IconType.Blank;
 		/// <summary>
 		/// For directories, Length is 0, and LastAccessTime and Extension keep their defaults of
 		/// MinValue and empty.
@@ -31,6 +32,7 @@ namespace brarora {
 			CreationTime = info.CreationTime;
 			LastWriteTime = info.LastWriteTime;
 			IsDirectory = true;
+			Icon = IconType.Folder;
 			Length = 0;
 		}
 		public FileItem(FileInfo info) {
@@ -46,6 +48,25 @@ namespace brarora {
 			// FileInfo.Length throws when the file does not exist, so a path that is neither
 			// directory nor file fails here.
 			this.Length = info.Length;
+
+			// The extension is compared in lowercase; unlisted extensions keep the Blank icon.
+			switch (this.Extension) {
+				case ".com":
+				case ".exe":
+					this.Icon = IconType.Application;
+					break;
+				case ".doc":
+				case ".txt":
+					this.Icon = IconType.Text;
+					break;
+				case ".bmp":
+				case ".gif":
+				case ".jpg":
+				case ".png":
+				case ".jpeg":
+					this.Icon = IconType.Image;
+					break;
+			}
 		}
 		public static FileItem FromPath(string path) {
 			try {

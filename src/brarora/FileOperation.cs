@@ -17,8 +17,8 @@ namespace brarora {
 	public class FileOperation : Component {
 		public bool Copy(string[] fileNames, string receivePath, IntPtr handle) {
 			string _;
-			return Operate(NativeMethods.FO.COPY, fileNames, receivePath,
-				NativeMethods.FILEOP_FLAGS.FOF_ALLOWUNDO, handle, out _);
+			return Operate(Win32Api.FO.COPY, fileNames, receivePath,
+				Win32Api.FILEOP_FLAGS.FOF_ALLOWUNDO, handle, out _);
 		}
 		/// <summary>
 		/// With FOF_ALLOWUNDO a shell delete goes to the Recycle Bin; without it, no flags are
@@ -26,27 +26,27 @@ namespace brarora {
 		/// </summary>
 		public bool Delete(string[] fileNames, bool allowUndo, IntPtr handle) {
 			string newFileNmae;
-			return Operate(NativeMethods.FO.DELETE, fileNames, null,
-				allowUndo ? NativeMethods.FILEOP_FLAGS.FOF_ALLOWUNDO : 0, handle, out newFileNmae);
+			return Operate(Win32Api.FO.DELETE, fileNames, null,
+				allowUndo ? Win32Api.FILEOP_FLAGS.FOF_ALLOWUNDO : 0, handle, out newFileNmae);
 		}
 		/// <summary>
 		/// Handles one file only. With renameOnCollision the shell renames the moved file instead
 		/// of colliding, and the mapping handle then yields that new name.
 		/// </summary>
 		public bool Move(string fileName, string receivePath, bool silent, bool renameOnCollision, IntPtr handle, out string newFileName) {
-			var flags = NativeMethods.FILEOP_FLAGS.FOF_WANTMAPPINGHANDLE | NativeMethods.FILEOP_FLAGS.FOF_ALLOWUNDO;
+			var flags = Win32Api.FILEOP_FLAGS.FOF_WANTMAPPINGHANDLE | Win32Api.FILEOP_FLAGS.FOF_ALLOWUNDO;
 			if (silent) {
-				flags |= NativeMethods.FILEOP_FLAGS.FOF_SILENT;
+				flags |= Win32Api.FILEOP_FLAGS.FOF_SILENT;
 			}
 			if (renameOnCollision) {
-				flags |= NativeMethods.FILEOP_FLAGS.FOF_RENAMEONCOLLISION;
+				flags |= Win32Api.FILEOP_FLAGS.FOF_RENAMEONCOLLISION;
 			}
-			return Operate(NativeMethods.FO.MOVE, new string[] { fileName }, receivePath,
+			return Operate(Win32Api.FO.MOVE, new string[] { fileName }, receivePath,
 				flags, handle, out newFileName);
 		}
-		private bool Operate(NativeMethods.FO func, string[] fileNames, string pTo, NativeMethods.FILEOP_FLAGS flags,
+		private bool Operate(Win32Api.FO func, string[] fileNames, string pTo, Win32Api.FILEOP_FLAGS flags,
 			IntPtr handle, out string newFileName) {
-			NativeMethods.SHFILEOPSTRUCT shFileOpStruct = new NativeMethods.SHFILEOPSTRUCT() {
+			Win32Api.SHFILEOPSTRUCT shFileOpStruct = new Win32Api.SHFILEOPSTRUCT() {
 				hwnd = handle,
 				pFrom = string.Empty,
 				wFunc = func
@@ -64,7 +64,7 @@ namespace brarora {
 			shFileOpStruct.hNameMappings = IntPtr.Zero;
 			shFileOpStruct.lpszProgressTitle = string.Empty;
 
-			int result = NativeMethods.Shell32.SHFileOperation(ref shFileOpStruct);
+			int result = Win32Api.Shell32.SHFileOperation(ref shFileOpStruct);
 			bool success = result == 0;
 			newFileName = null;
 			// With no mapping handle, nothing was renamed, and newFileName falls back to the
@@ -80,12 +80,12 @@ namespace brarora {
 				if (mappings.uNumberOfMappings < 1) {
 					return success;
 				}
-				var mapping = (NativeMethods.SHNAMEMAPPING)Marshal.PtrToStructure(mappings.lpSHNameMapping, typeof(NativeMethods.SHNAMEMAPPING));
+				var mapping = (Win32Api.SHNAMEMAPPING)Marshal.PtrToStructure(mappings.lpSHNameMapping, typeof(Win32Api.SHNAMEMAPPING));
 				newFileName = mapping.pszNewPath;
 			} finally {
 				// Runs on every path after the handle was obtained, including the early return for
 				// a zero count.
-				NativeMethods.Shell32.SHFreeNameMappings(shFileOpStruct.hNameMappings);
+				Win32Api.Shell32.SHFreeNameMappings(shFileOpStruct.hNameMappings);
 			}
 			return success;
 		}

@@ -50,19 +50,19 @@ namespace brarora {
       List<byte[]> idList= new List<byte[]>(fileNames.Count);
       foreach (string fileName in fileNames) {
         //アイテム識別子リスト（PIDL）の取得
-        IntPtr source= NativeMethods.Shell32.ILCreateFromPath(fileName);
+        IntPtr source= Win32Api.Shell32.ILCreateFromPath(fileName);
         // Paths the shell cannot resolve are skipped, so the count written below covers only the
         // resolved items.
         if (source == IntPtr.Zero) continue;
 
         //取得したアイテム識別子リスト（PIDL）のバイト配列を取得し、リストに追加
-        int size= NativeMethods.Shell32.ILGetSize(source);
+        int size= Win32Api.Shell32.ILGetSize(source);
         if (size > 0) {
           byte[] buf= new byte[size];
           System.Runtime.InteropServices.Marshal.Copy(source, buf, 0, size);
           idList.Add(buf);
           //メモリを開放
-          NativeMethods.Shell32.ILFree(source);
+          Win32Api.Shell32.ILFree(source);
         }
       }
 
@@ -100,14 +100,14 @@ namespace brarora {
     /// <param name="fileNames">プロパティ シートを表示するパス文字列の配列。</param>
     /// <returns>プロパティ シートの表示に成功すれば True 。それ以外は False 。</returns>
     private bool ShowInLegacySystem(string[] fileNames) {
-      NativeMethods.SHELLEXECUTEINFO info= new NativeMethods.SHELLEXECUTEINFO();
+      Win32Api.SHELLEXECUTEINFO info= new Win32Api.SHELLEXECUTEINFO();
       info.cbSize= (uint)System.Runtime.InteropServices.Marshal.SizeOf(info);
-      info.fMask= NativeMethods.SEE_MASK.INVOKEIDLIST;
+      info.fMask= Win32Api.SEE_MASK.INVOKEIDLIST;
       info.lpVerb= "properties";
       // Only the first path is passed, so this path shows one file's sheet whatever the array
       // length.
       info.lpFile= fileNames[0];
-      return NativeMethods.Shell32.ShellExecuteEx(ref info) == 1;
+      return Win32Api.Shell32.ShellExecuteEx(ref info) == 1;
     }
 
     /// <summary>
@@ -130,7 +130,7 @@ namespace brarora {
 
         // A nonzero result is turned into an exception so that the catch below reports it as
         // false, like any other failure.
-        if (NativeMethods.Shell32.SHMultiFileProperties(data, 0) != 0) throw new Win32Exception();
+        if (Win32Api.Shell32.SHMultiFileProperties(data, 0) != 0) throw new Win32Exception();
 
         return true;
       } catch {

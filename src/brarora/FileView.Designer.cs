@@ -16,7 +16,8 @@ namespace brarora
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            this.listView = new brarora.DoubleBufferedListView();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FileView));
+            this.listView = new DoubleBufferedListView();
             this.columnHeaderName = new System.Windows.Forms.ColumnHeader();
             this.columnHeaderPath = new System.Windows.Forms.ColumnHeader();
             this.columnHeaderSize = new System.Windows.Forms.ColumnHeader();
@@ -36,7 +37,6 @@ namespace brarora
             this.fileProperties = new brarora.FileProperties();
             this.fileSystemWatcher = new System.IO.FileSystemWatcher();
             this.imageList = new System.Windows.Forms.ImageList(this.components);
-            this.shellIconManager = new brarora.ShellIconManager();
             this.timerUpdate = new System.Windows.Forms.Timer(this.components);
             this.contextMenuStrip.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.fileSystemWatcher)).BeginInit();
@@ -189,11 +189,13 @@ namespace brarora
             // 
             this.imageList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
             this.imageList.ImageSize = new System.Drawing.Size(16, 16);
+            this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList.ImageStream")));
             this.imageList.TransparentColor = System.Drawing.Color.Transparent;
-            // 
-            // shellIconManager
-            // 
-            this.shellIconManager.ImageList = this.imageList;
+            this.imageList.Images.SetKeyName(0, "folder-open.png");
+            this.imageList.Images.SetKeyName(1, "document.png");
+            this.imageList.Images.SetKeyName(2, "application-blue.png");
+            this.imageList.Images.SetKeyName(3, "document-text.png");
+            this.imageList.Images.SetKeyName(4, "document-image.png");
             // 
             // timerUpdate
             // 
@@ -213,7 +215,7 @@ namespace brarora
             this.ResumeLayout(false);
         }
 
-        private brarora.DoubleBufferedListView listView;
+        private DoubleBufferedListView listView;
         private System.Windows.Forms.ColumnHeader columnHeaderName;
         private System.Windows.Forms.ColumnHeader columnHeaderPath;
         private System.Windows.Forms.ColumnHeader columnHeaderSize;
@@ -233,7 +235,6 @@ namespace brarora
         private brarora.FileProperties fileProperties;
         private System.IO.FileSystemWatcher fileSystemWatcher;
         private System.Windows.Forms.ImageList imageList;
-        private brarora.ShellIconManager shellIconManager;
         private System.Windows.Forms.Timer timerUpdate;
     }
 }

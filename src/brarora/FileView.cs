@@ -327,7 +327,6 @@ namespace brarora
         {
             fileSystemWatcher.EnableRaisingEvents = false;
             watchedFiles.Clear();
-            shellIconManager.Clear();
             ResetVirtualListSize();
             itemQueue.Clear();
             elements.Clear();
@@ -783,7 +782,12 @@ namespace brarora
             {
                 foreach (Element element in items)
                 {
-                    removeIndex.Add(elements.IndexOf(element));
+                    int index = elements.IndexOf(element);
+                    // A row already gone from the list (deleted or cut after a drag) is skipped.
+                    if (index >= 0)
+                    {
+                        removeIndex.Add(index);
+                    }
                 }
                 foreach (int index in removeIndex.OrderByDescending(n => n))
                 {
@@ -1187,7 +1191,7 @@ namespace brarora
             item.SubItems.Add(element.LastWriteTime.ToString());
             item.SubItems.Add(element.CreationTime.ToString());
             item.SubItems.Add(element.LastAccessTime.ToString());
-            item.ImageIndex = shellIconManager.GetIconIndex(element.FileItem);
+            item.ImageIndex = (int)element.FileItem.Icon;
             e.Item = item;
         }
 

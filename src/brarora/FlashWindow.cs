@@ -8,19 +8,19 @@ using System.Runtime.InteropServices;
 namespace brarora {
 	public static class FlashWindow {
 
-		public static void Flash(IntPtr handle, uint count, uint timeout) {
-			NativeMethods.FLASHWINFO winfo = new NativeMethods.FLASHWINFO();
+		public static void Flash(IntPtr handle, uint count = uint.MaxValue, uint timeout = 0) {
+			Win32Api.FLASHWINFO winfo = new Win32Api.FLASHWINFO();
 			// FlashWindowEx checks cbSize against the structure's size, so it must hold the
 			// marshalled size.
 			winfo.cbSize = Convert.ToUInt32(Marshal.SizeOf(winfo));
 			winfo.hwnd = handle;
-			winfo.dwFlags = NativeMethods.FLASHW.ALL |
-							NativeMethods.FLASHW.TIMERNOFG;
+			winfo.dwFlags = Win32Api.FLASHW.ALL |
+							Win32Api.FLASHW.TIMERNOFG;
 			winfo.uCount = count;
 			// A timeout of 0 makes the system use the cursor blink rate.
 			winfo.dwTimeout = timeout;
 
-			NativeMethods.User32.FlashWindowEx(ref winfo);
+			Win32Api.User32.FlashWindowEx(ref winfo);
 		}
 
 	}

@@ -7,7 +7,6 @@ namespace brarora {
     /// <summary>
     /// ファイルの検索に関する機能を提供します。
     /// </summary>
-    [DesignerCategory(@"Code")]
     public partial class SearchEngine : Component {
 
         /// <summary>

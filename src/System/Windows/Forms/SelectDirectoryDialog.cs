@@ -23,6 +23,6 @@ namespace System.Windows.Forms {
     /// 再使用可能かどうかを指定して、新しいインスタンスを初期化します。
     /// </summary>
     /// <param name="reusable">ダイアログの表示状態を変更し、再使用可能かどうかを設定します。</param>
-    public SelectDirectoryDialog(bool reusable) : base(NativeMethods.FILEOPENDIALOGOPTIONS.FOS_PICKFOLDERS, reusable) {}
+    public SelectDirectoryDialog(bool reusable) : base(Win32Api.FILEOPENDIALOGOPTIONS.FOS_PICKFOLDERS, reusable) {}
   }
 }

@@ -1,0 +1,94 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace brarora.Tests {
+	/// <summary>
+	/// Drives the program's forms as a user would: private controls are reached by name, messages
+	/// are pumped until a condition holds, and message boxes are read and answered.
+	/// </summary>
+	internal static class Ui {
+		public static T Get<T>(object target, string name) {
+			for (Type type = target.GetType(); type != null; type = type.BaseType) {
+				FieldInfo field = type.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance);
+				if (field != null) {
+					return (T)field.GetValue(target);
+				}
+			}
+			throw new MissingFieldException(target.GetType().Name, name);
+		}
+
+		public static void Set(object target, string name, object value) {
+			target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
+		}
+
+		public static object Call(object target, string name, params object[] args) {
+			return target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
+				.Invoke(target, args);
+		}
+
+		public static void Click(object form, string name) {
+			object control = Get<object>(form, name);
+			if (control is ToolStripItem item) {
+				item.PerformClick();
+			} else {
+				((Button)control).PerformClick();
+			}
+		}
+
+		public static bool Pump(Func<bool> until, int milliseconds = 15000) {
+			Stopwatch watch = Stopwatch.StartNew();
+			while (!until()) {
+				if (watch.ElapsedMilliseconds > milliseconds) {
+					return false;
+				}
+				Application.DoEvents();
+				Thread.Sleep(5);
+			}
+			Application.DoEvents();
+			return true;
+		}
+
+		public static void Wait(int milliseconds) {
+			Pump(() => false, milliseconds);
+		}
+
+		/// <summary>
+		/// Answers every message box shown while action runs and returns their texts.
+		/// </summary>
+		public static List<string> Messages(Action action, DialogResult answer = DialogResult.OK) {
+			var texts = new List<string>();
+			var timer = new System.Windows.Forms.Timer { Interval = 50 };
+			timer.Tick += (sender, e) => {
+				foreach (Form form in Application.OpenForms) {
+					if (form.GetType().Name == "MessageBoxForm" && form.Visible) {
+						texts.Add(Get<string>(form, "msgbox_text"));
+						form.DialogResult = answer;
+						break;
+					}
+				}
+			};
+			timer.Start();
+			try {
+				action();
+				Wait(150);
+			} finally {
+				timer.Dispose();
+			}
+			return texts;
+		}
+
+		public static string TempFolder() {
+			string path = Path.Combine(Path.GetTempPath(), "brarora-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(path);
+			return path;
+		}
+	}
+}
