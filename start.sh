@@ -7,5 +7,7 @@ exe="$here/src/brarora/bin/Release/net48/brarora.exe"
 if [ ! -f "$exe" ]; then
     dotnet build "$here/src/brarora/brarora.csproj" -c Release -nologo -v q
 fi
+bash "$here/stubs/registry.sh"
+export PATH="$here/stubs/bin:$PATH"
 export MONO_IOMAP=all
 exec xvfb-run -a -s "-screen 0 1024x768x24" mono "$exe" "$@"

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -37,7 +38,11 @@ namespace brarora.Tests {
 		public static void Click(object form, string name) {
 			object control = Get<object>(form, name);
 			if (control is ToolStripItem item) {
+				// As a user does: the menu opens first (its DropDownOpening enables the items).
+				var menu = item.OwnerItem as ToolStripDropDownItem;
+				menu?.ShowDropDown();
 				item.PerformClick();
+				menu?.HideDropDown();
 			} else {
 				((Button)control).PerformClick();
 			}
@@ -83,6 +88,34 @@ namespace brarora.Tests {
 				timer.Dispose();
 			}
 			return texts;
+		}
+
+		/// <summary>
+		/// Puts the files in the list as a search would and selects them all.
+		/// </summary>
+		public static ListView ShowSelected(FileView view, params string[] paths) {
+			view.AddItems(paths.Select(FileItem.FromPath).ToList());
+			ListView list = Get<ListView>(view, "listView");
+			list.SelectedIndices.Clear();
+			for (int i = list.VirtualListSize - paths.Length; i < list.VirtualListSize; i++) {
+				list.SelectedIndices.Add(i);
+			}
+			return list;
+		}
+
+		/// <summary>
+		/// Lines the stand-ins recorded while action ran (BRARORA_STUB_LOG).
+		/// </summary>
+		public static string[] Recorded(Action action) {
+			string log = Path.Combine(TempFolder(), "stubs.log");
+			Environment.SetEnvironmentVariable("BRARORA_STUB_LOG", log);
+			try {
+				action();
+				Pump(() => File.Exists(log), 3000);
+			} finally {
+				Environment.SetEnvironmentVariable("BRARORA_STUB_LOG", null);
+			}
+			return File.Exists(log) ? File.ReadAllLines(log) : new string[0];
 		}
 
 		public static string TempFolder() {
