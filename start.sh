@@ -10,4 +10,5 @@ fi
 bash "$here/stubs/registry.sh"
 export PATH="$here/stubs/bin:$PATH"
 export MONO_IOMAP=all
+export ALSA_CONFIG_PATH="$here/stubs/asound.conf"
 exec xvfb-run -a -s "-screen 0 1024x768x24" mono "$exe" "$@"

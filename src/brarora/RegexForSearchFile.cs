@@ -29,10 +29,10 @@ namespace brarora
             if (!includeSpace){
 
                 // The lookahead requires an even number of quotes after the match, so only
-                // operators outside quoted text count. Removing every "and", "&" or "+" clause
-                // leaves the first condition as element 0.
-                resultXmls.Add(Regex.Replace(s, @"(;*\s*(and |&|\+))(?=(([^""]*""){2})*[^""]*$).*?(?=(;*\s*(and |&|\+)|$)(?=(([^""]*""){2})*[^""]*$))", string.Empty, RegexOptions.IgnoreCase));
-                foreach (Match m1 in Regex.Matches(s, @"(;*\s*(and |&|\+))(?=(([^""]*""){2})*[^""]*$).*?(?=(;*\s*(and |&|\+)|$)(?=(([^""]*""){2})*[^""]*$))", RegexOptions.IgnoreCase))
+                // operators outside quoted text count; "and" counts only as a whole word. Removing
+                // every "and", "&" or "+" clause leaves the first condition as element 0.
+                resultXmls.Add(Regex.Replace(s, @"(;*\s*(\band |&|\+))(?=(([^""]*""){2})*[^""]*$).*?(?=(;*\s*(\band |&|\+)|$)(?=(([^""]*""){2})*[^""]*$))", string.Empty, RegexOptions.IgnoreCase));
+                foreach (Match m1 in Regex.Matches(s, @"(;*\s*(\band |&|\+))(?=(([^""]*""){2})*[^""]*$).*?(?=(;*\s*(\band |&|\+)|$)(?=(([^""]*""){2})*[^""]*$))", RegexOptions.IgnoreCase))
                 {
                     // Each removed clause becomes its own entry, with its leading operator
                     // stripped by GetAndCondition.
@@ -48,7 +48,7 @@ namespace brarora
                     resultXmls[i1] = Regex.Replace(resultXmls[i1], @"[^""]+(?=(([^""]*""){2})*[^""]*$)", new MatchEvaluator(GetRegexOfFileName)); // 「"」で囲まれていない部分の特殊文字を変換する
                     // Example: "*.txt or *.log" becomes ".*\.txt or .*\.log" after the previous
                     // step and ".*\.txt|.*\.log" after this one.
-                    resultXmls[i1] = Regex.Replace(resultXmls[i1], @"(;*\s*or\s|;)(?=(([^""]*""){2})*[^""]*$)", @"|", RegexOptions.IgnoreCase); //「or」「;」を「|」に変換
+                    resultXmls[i1] = Regex.Replace(resultXmls[i1], @"(;*\s*\bor\s|;)(?=(([^""]*""){2})*[^""]*$)", @"|", RegexOptions.IgnoreCase); //「or」「;」を「|」に変換
                     // Example: "a b" becomes "a|b"; spaces inside quotes are kept.
                     resultXmls[i1] = Regex.Replace(resultXmls[i1], @"\s(?=(([^""]*""){2})*[^""]*$)(?=[^.]*)", @"|"); //空白を「|」に変換
                     resultXmls[i1] = Regex.Replace(resultXmls[i1], @"\|{2,}(?=(([^""]*""){2})*[^""]*$)", @"|"); //「||」を「|」に変換

@@ -353,6 +353,8 @@ namespace brarora {
                 if (directory.Exists == false) {
                     throw new DirectoryNotFoundException(string.Format("パス\r\n{0}\r\nは存在しません。", TargetPath));
                 }
+                // The search runs on the path that was checked, "C:\" rather than "C:".
+                TargetPath = path;
             }
 
             // 名前に使用できない文字の確認
