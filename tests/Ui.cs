@@ -48,6 +48,13 @@ namespace brarora.Tests {
 			}
 		}
 
+		/// <summary>
+		/// Raises a control's event as its own input handling does, through its On... method.
+		/// </summary>
+		public static void Raise(Control control, string method, EventArgs e) {
+			control.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new object[] { e });
+		}
+
 		public static bool Pump(Func<bool> until, int milliseconds = 15000) {
 			Stopwatch watch = Stopwatch.StartNew();
 			while (!until()) {
