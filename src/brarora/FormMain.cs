@@ -543,6 +543,8 @@ namespace brarora
 			this.comboBoxTimeOfAttributes.SelectedIndex = value.TimeOfAttribute;
 			this.radioButtonDayRange.Checked = value.DayRange;
 			this.radioButtonMonths.Checked = value.BeforeMonths;
+			// Neither of the two means the last N days was chosen.
+			this.radioButtonDays.Checked = !value.DayRange && !value.BeforeMonths;
 			var now = DateTime.Now.Date;
 			var now1 = this.GetDateTime1(now);
 			if (value.LimitDateRange && value.DayRange)
