@@ -157,5 +157,23 @@ namespace brarora.Tests {
 				Assert.Equal("FlashWindow " + handle + " invert=1", Ui.Recorded(() => search.Find("", folder)).Single());
 			}
 		}
+
+		[Fact]
+		public void SkipReparsePointSettingLeavesLinkedFoldersOut() {
+			string folder = Searcher.Folder("real/inside.txt");
+			Process.Start("ln", "-s \"" + Path.Combine(folder, "real") + "\" \"" + Path.Combine(folder, "link") + "\"").WaitForExit();
+			string ini = Path.Combine(Application.StartupPath, Process.GetCurrentProcess().ProcessName + ".ini");
+			try {
+				using (var search = new Searcher()) {
+					Assert.Equal(new[] { "inside.txt", "inside.txt" }, search.Find("inside*", folder, true));
+				}
+				File.WriteAllText(ini, "[Setting]\nskipreparsepoint=True\n");
+				using (var search = new Searcher()) {
+					Assert.Equal(new[] { "inside.txt" }, search.Find("inside*", folder, true));
+				}
+			} finally {
+				File.Delete(ini);
+			}
+		}
 	}
 }

@@ -87,7 +87,7 @@ namespace brarora.Tests {
 			string parent = Ui.TempFolder();
 			Directory.CreateDirectory(Path.Combine(parent, "photos"));
 			try {
-				Process program = Start("photos /oncenter /subfolders /sensitive /useregex /hpmode /includespace /parallel /noblinking /noprogress /savesetting /attribute", parent);
+				Process program = Start("photos /oncenter /subfolders /sensitive /useregex /hpmode /includespace /parallel /noblinking /noprogress /savesetting /attribute /skipreparsepoint", parent);
 				string window = Drive(null, "key F3");
 				string title = Title(window);
 				Drive(window, "key Escape");
