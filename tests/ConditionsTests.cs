@@ -95,16 +95,17 @@ namespace brarora.Tests {
 			string ini = Path.Combine(Application.StartupPath, Process.GetCurrentProcess().ProcessName + ".ini");
 			File.Delete(ini);
 			try {
-				var search = new Searcher();
-				search.Get<ToolStripMenuItem>("toolStripMenuItemSaveSettingAtEnd").Checked = true;
-				search.Get<ToolStripMenuItem>("toolStripMenuItemLowPriority").PerformClick();
-				search.Get<FileView>("fileView").ColumnWidths = new[] { 50, 60, 70, 80, 90, 100, 110 };
-				Ui.Click(search.Form, "toolStripMenuItemClose");
-				Assert.True(search.Form.IsDisposed || !search.Form.Visible);
-				string[] keys = File.ReadAllLines(ini).Skip(1).Select(n => n.Split('=')[0]).ToArray();
-				Assert.Equal(new[] { "attribute", "archive", "sensitive", "columnorder", "columnwidths", "hidden", "hpmode", "includespace",
-					"oncenter", "openfilelimit", "priority", "parallel", "noblinking", "noprogress", "readonly", "savesetting", "subfolders",
-					"sizeunit", "system", "updatecount", "updateinterval", "useregex" }, keys);
+				using (var search = new Searcher()) {
+					search.Get<ToolStripMenuItem>("toolStripMenuItemSaveSettingAtEnd").Checked = true;
+					search.Get<ToolStripMenuItem>("toolStripMenuItemLowPriority").PerformClick();
+					search.Get<FileView>("fileView").ColumnWidths = new[] { 50, 60, 70, 80, 90, 100, 110 };
+					Ui.Click(search.Form, "toolStripMenuItemClose");
+					Assert.True(search.Form.IsDisposed || !search.Form.Visible);
+					string[] keys = File.ReadAllLines(ini).Skip(1).Select(n => n.Split('=')[0]).ToArray();
+					Assert.Equal(new[] { "attribute", "archive", "sensitive", "columnorder", "columnwidths", "hidden", "hpmode", "includespace",
+						"oncenter", "openfilelimit", "priority", "parallel", "noblinking", "noprogress", "readonly", "savesetting", "subfolders",
+						"sizeunit", "system", "updatecount", "updateinterval", "useregex" }, keys);
+				}
 				using (var again = new Searcher()) {
 					Assert.True(again.Get<ToolStripMenuItem>("toolStripMenuItemLowPriority").Checked);
 					Assert.Equal(new[] { 50, 60, 70, 80, 90, 100, 110 }, again.Get<FileView>("fileView").ColumnWidths);

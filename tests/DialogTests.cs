@@ -9,8 +9,8 @@ namespace brarora.Tests {
 		public void ReferButtonPutsTheChosenFolderInTheLocationBox() {
 			string folder = Ui.TempFolder();
 			string child = Directory.CreateDirectory(Path.Combine(folder, "child")).FullName;
-			using (var form = new FormMain()) {
-				form.Show();
+			using (var main = new Searcher()) {
+				FormMain form = main.Form;
 				var location = Ui.Get<ComboBox>(form, "comboBoxLocation");
 				location.Text = folder;
 				var timer = new Timer { Interval = 200 };
@@ -35,8 +35,8 @@ namespace brarora.Tests {
 
 		[Fact]
 		public void VersionInfoShowsTheVersionDialogUntilOk() {
-			using (var form = new FormMain()) {
-				form.Show();
+			using (var main = new Searcher()) {
+				FormMain form = main.Form;
 				string shown = null;
 				var timer = new Timer { Interval = 100 };
 				timer.Tick += (sender, e) => {

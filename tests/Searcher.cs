@@ -73,7 +73,13 @@ namespace brarora.Tests {
 			return folder;
 		}
 
+		/// <summary>
+		/// The form's and the list's watchers are not among the form's components, and each holds
+		/// one of the 128 inotify instances a user may have, so they are disposed here too.
+		/// </summary>
 		public void Dispose() {
+			Get<FileSystemWatcher>("fileSystemWatcher").Dispose();
+			Ui.Get<FileSystemWatcher>(Get<FileView>("fileView"), "fileSystemWatcher").Dispose();
 			Form.Dispose();
 		}
 	}

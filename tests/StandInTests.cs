@@ -12,8 +12,8 @@ namespace brarora.Tests {
 	public class StandInTests {
 		[Fact]
 		public void LoadFillsTypesLocationsAndSendToFromTheRegistry() {
-			using (var form = new FormMain()) {
-				form.Show();
+			using (var main = new Searcher()) {
+				FormMain form = main.Form;
 				Assert.NotEqual(System.Drawing.Color.Red, Ui.Get<ToolStripStatusLabel>(form, "toolStripStatusLabel").ForeColor);
 				Assert.Contains(".txt  テキスト ドキュメント", Ui.Get<ComboBox>(form, "comboBoxFileType").Items.Cast<string>());
 				Assert.Contains(Path.Combine(Environment.GetEnvironmentVariable("HOME"), "Documents"),
@@ -28,8 +28,8 @@ namespace brarora.Tests {
 		public void SendToShortcutActsOnTheSelectedResult() {
 			string file = Path.Combine(Ui.TempFolder(), "report.txt");
 			File.WriteAllText(file, "report");
-			using (var form = new FormMain()) {
-				form.Show();
+			using (var main = new Searcher()) {
+				FormMain form = main.Form;
 				Ui.ShowSelected(Ui.Get<FileView>(form, "fileView"), file);
 				Ui.Get<ToolStripMenuItem>(form, "toolStripMenuItemSend").DropDownItems.Cast<ToolStripItem>()
 					.Single(n => n.Text == "Compress").PerformClick();
@@ -42,15 +42,15 @@ namespace brarora.Tests {
 			string ini = Path.Combine(Application.StartupPath, System.Diagnostics.Process.GetCurrentProcess().ProcessName + ".ini");
 			File.Delete(ini);
 			try {
-				using (var form = new FormMain()) {
-					form.Show();
+				using (var main = new Searcher()) {
+					FormMain form = main.Form;
 					Ui.Get<ToolStripMenuItem>(form, "toolStripMenuItemCaseSensitive").Checked = true;
 					Ui.Get<FileView>(form, "fileView").SizeUnit = SizeUnits.KiroByte;
 					Ui.Click(form, "toolStripMenuItemSaveSetting");
 				}
 				Assert.Contains("sensitive=True", File.ReadAllLines(ini));
-				using (var form = new FormMain()) {
-					form.Show();
+				using (var main = new Searcher()) {
+					FormMain form = main.Form;
 					Assert.True(Ui.Get<ToolStripMenuItem>(form, "toolStripMenuItemCaseSensitive").Checked);
 					Assert.Equal(SizeUnits.KiroByte, Ui.Get<FileView>(form, "fileView").SizeUnit);
 				}
@@ -123,8 +123,8 @@ namespace brarora.Tests {
 			File.WriteAllText(file, "12345");
 			string[] properties = Ui.Recorded(() => Assert.True(new FileProperties().Show(new[] { file })));
 			Assert.Contains(properties, n => n.StartsWith("properties file=" + file + " size=5 "));
-			using (var form = new FormMain()) {
-				form.Show();
+			using (var main = new Searcher()) {
+				FormMain form = main.Form;
 				Ui.ShowSelected(Ui.Get<FileView>(form, "fileView"), file);
 				string[] shown = Ui.Recorded(() => Ui.Click(form, "toolStripMenuItemOpenPlace"));
 				Assert.Equal(new[] { "explorer.exe /select," + file }, shown);

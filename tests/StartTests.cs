@@ -6,8 +6,8 @@ namespace brarora.Tests {
 	public class StartTests {
 		[Fact]
 		public void MainWindowOpensWithMenusTabsAndColumns() {
-			using (var form = new FormMain()) {
-				form.Show();
+			using (var main = new Searcher()) {
+				FormMain form = main.Form;
 				Assert.True(Ui.Pump(() => form.Visible));
 				Assert.Equal(new[] { "ファイル(&F)", "編集(&E)", "表示(&V)", "オプション(&O)", "ヘルプ(&H)" },
 					Ui.Get<MenuStrip>(form, "menuStrip").Items.Cast<ToolStripItem>().Select(n => n.Text));
