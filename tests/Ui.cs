@@ -26,10 +26,6 @@ namespace brarora.Tests {
 			throw new MissingFieldException(target.GetType().Name, name);
 		}
 
-		public static void Set(object target, string name, object value) {
-			target.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(target, value);
-		}
-
 		public static object Call(object target, string name, params object[] args) {
 			return target.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance)
 				.Invoke(target, args);
