@@ -75,6 +75,12 @@ namespace brarora.Tests {
 				var drop = new DataObject(DataFormats.FileDrop, new[] { Path.Combine(names, "sub") });
 				Ui.Call(search.Form, "dragDrop", search.Form, new DragEventArgs(drop, 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
 				Assert.Equal(new[] { "deep.txt" }, search.Run());
+				// A folder that cannot be listed, even by root, is reported and the search goes on.
+				var errors = new System.Collections.Generic.List<string>();
+				search.Get<SearchEngine>("searchEngine").ErrorOccurred += (sender, e) => errors.Add(e.ErrorMessage);
+				Assert.Equal(new[] { "map_files" }, search.Find("\"map_files\"", "/proc/1", true));
+				Assert.Contains("Access to the path '/proc/1/map_files' is denied.", errors);
+				Assert.Contains("Access to the path '/proc/1/fdinfo' is denied.", errors);
 			}
 		}
 

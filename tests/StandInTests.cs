@@ -53,6 +53,12 @@ namespace brarora.Tests {
 					FormMain form = main.Form;
 					Assert.True(Ui.Get<ToolStripMenuItem>(form, "toolStripMenuItemCaseSensitive").Checked);
 					Assert.Equal(SizeUnits.KiroByte, Ui.Get<FileView>(form, "fileView").SizeUnit);
+					Ui.Get<ToolStripMenuItem>(form, "toolStripMenuItemCaseSensitive").Checked = false;
+					Ui.Click(form, "toolStripMenuItemSaveSetting");
+				}
+				Assert.Single(File.ReadAllLines(ini), n => n.StartsWith("sensitive="));
+				using (var main = new Searcher()) {
+					Assert.False(Ui.Get<ToolStripMenuItem>(main.Form, "toolStripMenuItemCaseSensitive").Checked);
 				}
 			} finally {
 				File.Delete(ini);

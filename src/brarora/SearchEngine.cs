@@ -649,9 +649,9 @@ namespace brarora {
                     BeginInvoke(new MethodInvoker<ErrorOccurredEventArgs>(InvokeErrorOccurred), new ErrorOccurredEventArgs(ex.Message));
                     return;
                 }
-                // This enumeration is lazy and is walked twice, once to match names and once to
-                // recurse, so the directory is listed twice and can change between the two passes.
-                subDirectories = directory.EnumerateDirectories();
+                // The directory is listed once, inside this try, and the list is used both to match
+                // names and to recurse.
+                subDirectories = directory.GetDirectories();
 
                 // フォルダの照合
                 if (LimitFileOnly == false) {

@@ -147,8 +147,7 @@ uint32_t GetPrivateProfileStringA(const char *section, const char *key, const ch
 int WritePrivateProfileStringA(const char *section, const char *key, const char *value, const char *fileName)
 {
     char *text, *cursor, *next, *name;
-    const char *current = NULL;
-    int found_section = 0, done = 0, skipping = 0;
+    int found_section = 0, done = 0, skipping = 0, in_section = 0;
     FILE *out;
     size_t length;
     char *result;
@@ -168,10 +167,10 @@ int WritePrivateProfileStringA(const char *section, const char *key, const char 
                 fprintf(out, "%s=%s\n", key, value);
                 done = 1;
             }
-            current = line.section;
-            found_section = found_section || strcasecmp(current, section) == 0;
-            skipping = strcasecmp(current, section) == 0 && key == NULL;
-        } else if (current != NULL && strcasecmp(current, section) == 0 && line.key != NULL
+            in_section = strcasecmp(line.section, section) == 0;
+            found_section = found_section || in_section;
+            skipping = in_section && key == NULL;
+        } else if (in_section && line.key != NULL
                    && key != NULL && strcasecmp(line.key, key) == 0) {
             if (value != NULL && !done) fprintf(out, "%s=%s\n", key, value);
             done = 1;
