@@ -110,7 +110,8 @@ public class IniFile {
 			throw;
 		}
 
-    return resultString.Split(new char[] { '\0' });
+    // A list ends in a null that the length counts, so empty entries are dropped.
+    return resultString.Split(new char[] { '\0' }, StringSplitOptions.RemoveEmptyEntries);
   }
 
   public class Section {

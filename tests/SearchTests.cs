@@ -91,6 +91,8 @@ namespace brarora.Tests {
 				Assert.Equal(new[] { "inside.txt" }, search.Find("inside*", drive));
 				Assert.Contains(drive + "\\", search.Form.Text);
 			}
+			// A root folder has no parent folder to show.
+			Assert.Equal(string.Empty, FileItem.FromPath("/").DirectoryName);
 		}
 
 		[Fact]
@@ -267,6 +269,13 @@ namespace brarora.Tests {
 					search.Get<ToolStripMenuItem>("toolStripMenuItem" + priority + "Priority").PerformClick();
 					Assert.Equal(expected, search.Run());
 				}
+				// F3 right after the end, while the search thread still pauses, searches again.
+				Ui.Click(search.Form, "buttonBeginSearch");
+				Assert.True(Ui.Pump(() => search.Status.Contains("件見付かりました")));
+				search.Key(Keys.F3);
+				Assert.True(Ui.Pump(() => search.Status.Contains("件見付かりました")), search.Status);
+				Ui.Pump(() => !search.Get<SearchEngine>("searchEngine").IsBusy);
+				Assert.Equal(expected, search.Rows());
 			}
 		}
 	}

@@ -76,6 +76,8 @@ namespace brarora.Tests {
 			ini.Sections["B"].Keys["two"] = "zwei";
 			ini.Save(path);
 			var read = new IniFile(path);
+			Assert.Equal(new[] { "A", "B" }, read.Sections.Keys);
+			Assert.Equal(new[] { "one" }, read.Sections["A"].Keys.Keys);
 			Assert.Equal("1", read.Sections["A"].Keys["one"]);
 			Assert.Equal("zwei", read.Sections["B"].Keys["two"]);
 			Exception error = Assert.ThrowsAny<Exception>(() => new IniFile(Path.Combine(folder, "none.ini")));

@@ -72,16 +72,11 @@ namespace Win32API
     }
 
     /// <summary>
-    /// pack = 2 is required because Win32 dumbly declares this structure with 
-    /// pointer pack of 8 for 64-bit code and pack of 2 for 32-bit code even 
-    /// though the structure was clearly meant to have pack of 8 since it is 
-    /// a native Win32 multi-platform struct. 
-    /// In any event, you can set this explicitly to any value as long as it 
-    /// produces code-compatible structures. 
+    /// Laid out with the platform's natural packing, as Win32 declares it, so that its size and
+    /// field offsets match on 32-bit and 64-bit code alike.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, 
-        CharSet = CharSet.Auto, 
-        Pack = 2)]
+        CharSet = CharSet.Auto)]
     public struct SHELLEXECUTEINFO
     {
         /// <summary>
@@ -157,6 +152,9 @@ namespace Win32API
         public string lpDirectory;       // The address of a null-terminated string
                                   //   that specifies the name of the working directory. 
                                   //   If this member is NULL, the current directory is used as the working directory.
+        public int nShow;                // How the application is shown when it is opened (a SW_ value).
+        public IntPtr hInstApp;          // Receives a value greater than 32 on success, or an error code.
+        public IntPtr lpIDList;          // An item ID list; used only when fMask includes SEE_MASK_IDLIST.
        public string lpClass;           // If SEE_MASK_CLASSNAME is set, lpClass is the address of a null-terminated string
                                   //   that specifies the name of the file type class.I
                                   //   f SEE_MASK_CLASSKEY is set, lpClass is the address of the key, and hkeyClass is ignored.

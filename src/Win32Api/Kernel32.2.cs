@@ -37,7 +37,7 @@ namespace Win32API
             AssemblyName,
             EntryPoint="LoadLibraryEx",
             CharSet = CharSet.Auto,
-
+            SetLastError = true,
             ExactSpelling=false)]
         public static extern IntPtr LoadLibraryEx(
             string lpLibFileName,

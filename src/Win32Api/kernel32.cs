@@ -13,6 +13,8 @@ namespace Win32Api
         // Methods
         [DllImport("kernel32.dll", CharSet=CharSet.Ansi, SetLastError=true)]
         public static extern uint GetPrivateProfileStringA(string lpAppName, string lpKeyName, string lpDefault, byte[] lpReturnedString, uint nSize, string lpFileName);
+        [DllImport("kernel32.dll", SetLastError=true)]
+        public static extern bool FreeLibrary(IntPtr hModule);
         [DllImport("kernel32.dll", EntryPoint="LoadLibraryEx")]
         public static extern IntPtr LoadLibraryEx(string lpLibFileName, IntPtr hFile, LoadLibraryExFlags dwFlags);
         [DllImport("kernel32.dll", CharSet=CharSet.Ansi, SetLastError=true)]

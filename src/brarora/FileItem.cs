@@ -26,9 +26,8 @@ namespace brarora {
 		public FileItem(DirectoryInfo info) {
 			FullName = info.FullName;
 			Name = info.Name;
-			// Parent is null for a root directory, so this constructor expects a non-root
-			// directory.
-			DirectoryName = info.Parent.FullName;
+			// Parent is null for a root directory, which keeps the empty DirectoryName.
+			DirectoryName = info.Parent != null ? info.Parent.FullName : string.Empty;
 			CreationTime = info.CreationTime;
 			LastWriteTime = info.LastWriteTime;
 			IsDirectory = true;

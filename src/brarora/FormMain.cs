@@ -61,10 +61,12 @@ namespace brarora
 				// Starts a second, elevated copy of this executable with /register or /unregister
 				// and blocks until it exits. The exit code is returned unchanged; the caller
 				// treats 0 as success and 1, 2 or any other value as a registry failure.
-				var process = Process.Start(
-					new ProcessStartInfo { Arguments = argument, FileName = Application.ExecutablePath, Verb = "runas"});
-				process.WaitForExit();
-				return process.ExitCode;
+				using (var process = Process.Start(
+					new ProcessStartInfo { Arguments = argument, FileName = Application.ExecutablePath, Verb = "runas"}))
+				{
+					process.WaitForExit();
+					return process.ExitCode;
+				}
 			}
 			catch
 			{
@@ -1604,7 +1606,7 @@ namespace brarora
 			}
 			catch (Exception)
 			{
-				// ignored
+				this.ShowErrorMessage("ファイルの書き込みでエラーが発生しました。", "検索条件を保存");
 			}
 		}
 

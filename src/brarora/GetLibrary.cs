@@ -13,8 +13,8 @@ namespace brarora {
         /// <param name="iD">リソースのID。</param>
         /// <returns>指定されたIDの文字列リソース。取得できない場合は空文字列。</returns>
         public static string LoadString(string fileName, uint iD) {
-            // The DLL is mapped as a data file only, so no code in it runs; the handle is never
-            // freed here.
+            // The DLL is mapped as a data file only, so no code in it runs; the handle is freed
+            // once the string is read.
             IntPtr resource = Win32Api.Kernel32.LoadLibraryEx(
                 fileName,
                 IntPtr.Zero,
@@ -25,7 +25,9 @@ namespace brarora {
             StringBuilder buffer = new StringBuilder(1024);
             // A return of 0 means the ID is missing or the call failed; strings longer than the
             // 1024-character buffer come back cut short.
-            if (Win32Api.User32.LoadString(resource, iD, buffer, buffer.Capacity) == 0) {
+            int length = Win32Api.User32.LoadString(resource, iD, buffer, buffer.Capacity);
+            Win32Api.Kernel32.FreeLibrary(resource);
+            if (length == 0) {
                 return string.Empty;
             }
             return buffer.ToString();

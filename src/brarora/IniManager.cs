@@ -14,9 +14,10 @@ namespace brarora
             // With a null key name the API writes all key names of the section, each ending in a
             // null char, and a second null after the last.
             char[] buffer = new char[65536];
-            // Zero means nothing was copied, so an empty section or an unreadable file gives null
-            // rather than an empty array.
-            if (Win32API.Kernel32.GetPrivateProfileStringW(appName, (string) null, "Default", buffer, (uint) buffer.Length, fileName) == 0U)
+            // Zero means nothing was copied, so an empty or missing section or an unreadable file
+            // gives null rather than an empty array; the empty default keeps the API from copying
+            // a default text in their place.
+            if (Win32API.Kernel32.GetPrivateProfileStringW(appName, (string) null, string.Empty, buffer, (uint) buffer.Length, fileName) == 0U)
                 return (string[]) null;
             // new char[1] is a single null char, so this splits on the separators;
             // RemoveEmptyEntries drops the double-null end and the unused zeroed tail of the
@@ -31,9 +32,9 @@ namespace brarora
         {
             // Same size as in GetKeys; a longer value is cut to fit the buffer.
             char[] chArray = new char[65536];
-            // A missing key still yields "Default" here, since the API copies the default string
-            // and returns its length, so this check only catches empty values.
-            if ((int) Win32API.Kernel32.GetPrivateProfileStringW(appName, keyName, "Default", chArray, (uint) chArray.Length, fileName) == 0)
+            // A missing key copies the empty default, so it gives an empty string like an empty
+            // value.
+            if ((int) Win32API.Kernel32.GetPrivateProfileStringW(appName, keyName, string.Empty, chArray, (uint) chArray.Length, fileName) == 0)
                 return string.Empty;
             // The string is built from the whole buffer, so the zeroed tail after the value has to
             // be trimmed off.

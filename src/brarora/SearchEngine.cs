@@ -329,6 +329,11 @@ namespace brarora {
         /// 検索条件を検証し、バックグラウンドで検索を開始します。
         /// </summary>
         public void BeginSearch() {
+            // A search still running, if only in its pause after the last event, is waited for
+            // before any field that its thread reads is changed.
+            if (IsBusy == true) {
+                thread.Join();
+            }
             // For My Computer the path is empty and not validated; the drives are walked later.
             string path = SearchMyComputer == true ? string.Empty : TargetPath;
             // "C:" means the current folder on drive C, so a backslash is added to make it the
@@ -410,14 +415,9 @@ namespace brarora {
             // reading attributes for each entry.
             unconditional = !stringContained && !LimitTime && !LimitFileType && !LimitSize && !attributeFiltered;
 
-            // The counters are reset even when a search is still running and this call returns
-            // without starting one.
             hitCount = 0;
             progress = 0;
             maxCount = 0;
-            if (IsBusy == true) {
-                return;
-            }
             CancellationPending = false;
             // The thread runs at Highest priority; Priority only sets how long it sleeps after
             // each UI post.
@@ -664,11 +664,10 @@ namespace brarora {
                             && (unconditional == true || FileIsPassed(subDirectory) == true)) {
                             try {
                                 FileItem item = new FileItem(subDirectory);
-                                // hitCount and progress are plain ints. Under parallel drive
-                                // search they are updated from several threads without
-                                // synchronisation.
+                                // Under parallel drive search hitCount and progress are
+                                // updated from several threads, so each step is interlocked.
                                 BeginInvoke(new MethodInvoker<FileFoundEventArgs>(InvokeFileFound), new FileFoundEventArgs(item, NoProgress ? 0 : progress));
-                                hitCount++;
+                                Interlocked.Increment(ref hitCount);
                             }
                             catch (Exception ex) {
                                 BeginInvoke(new MethodInvoker<ErrorOccurredEventArgs>(InvokeErrorOccurred), new ErrorOccurredEventArgs(ex.Message));
@@ -677,7 +676,7 @@ namespace brarora {
                         // Without subfolders, progress counts each folder and file in the one
                         // directory, which matches the maxCount built in ThreadMain.
                         if (SearchSubfolders == false) {
-                            progress++;
+                            Interlocked.Increment(ref progress);
                         }
                     }
                 }
@@ -701,14 +700,14 @@ namespace brarora {
                             try {
                                 FileItem item = new FileItem(file);
                                 BeginInvoke(new MethodInvoker<FileFoundEventArgs>(InvokeFileFound), new FileFoundEventArgs(item, NoProgress ? 0 : progress));
-                                hitCount++;
+                                Interlocked.Increment(ref hitCount);
                             }
                             catch (Exception ex) {
                                 BeginInvoke(new MethodInvoker<ErrorOccurredEventArgs>(InvokeErrorOccurred), new ErrorOccurredEventArgs(ex.Message));
                             }
                         }
                         if (SearchSubfolders == false) {
-                            progress++;
+                            Interlocked.Increment(ref progress);
                         }
                     }
                 }
@@ -722,7 +721,7 @@ namespace brarora {
             // With subfolders, progress counts the start folder and each direct child once, plus
             // each skipped direct child, to match maxCount (1 + number of direct subfolders).
             if (SearchSubfolders == true && (isStartPath || isDirect)) {
-                progress++;
+                Interlocked.Increment(ref progress);
             }
             if (CancellationPending == true) {
                 return;
@@ -746,7 +745,7 @@ namespace brarora {
                         // A skipped direct child is counted here because its own call, which would
                         // count it, never runs.
                         if (isStartPath == true) {
-                            progress++;
+                            Interlocked.Increment(ref progress);
                         }
                     }
                     else {
