@@ -10,40 +10,39 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 
 public class RegexForSearchFile {
-  public static Regex[] GetRegex(string source, bool igonoreCase, bool includeSpace) {
+  public static Regex[] GetRegex(string source, bool ignoreCase, bool includeSpace) {
     // sourceがnull or "" の場合はすべてのファイルにマッチするRegexを返す
     if (string.IsNullOrEmpty(source)) return new Regex[] { new Regex(".*", RegexOptions.Compiled) };
-    string pattern= source;
 
-    List<string> convetedExp= new List<string>();
+    List<string> convertedExp= new List<string>();
     if (! includeSpace) {
       // The lookahead (?=(([^"]*"){2})*[^"]*$) accepts only positions followed by an even number
       // of quotes, that is, outside quoted text. Element 0 is the pattern with every and-term cut
       // out, and each and-term is added after it without its connector, so "*.txt and a*" gives
       // "*.txt" and "a*".
-      convetedExp.Add(Regex.Replace(pattern, @"(;*\s*(and |&|\+))(?=(([^""]*""){2})*[^""]*$).*?(?=(;*\s*(and |&|\+)|$)(?=(([^""]*""){2})*[^""]*$))", string.Empty, RegexOptions.IgnoreCase));
-      foreach (Match m in Regex.Matches(pattern, @"(;*\s*(and |&|\+))(?=(([^""]*""){2})*[^""]*$).*?(?=(;*\s*(and |&|\+)|$)(?=(([^""]*""){2})*[^""]*$))", RegexOptions.IgnoreCase)) {
-        convetedExp.Add(Regex.Replace(m.Value, @"^.*$", new MatchEvaluator(GetAndCondition)));
+      convertedExp.Add(Regex.Replace(source, @"(;*\s*(and |&|\+))(?=(([^""]*""){2})*[^""]*$).*?(?=(;*\s*(and |&|\+)|$)(?=(([^""]*""){2})*[^""]*$))", string.Empty, RegexOptions.IgnoreCase));
+      foreach (Match m in Regex.Matches(source, @"(;*\s*(and |&|\+))(?=(([^""]*""){2})*[^""]*$).*?(?=(;*\s*(and |&|\+)|$)(?=(([^""]*""){2})*[^""]*$))", RegexOptions.IgnoreCase)) {
+        convertedExp.Add(Regex.Replace(m.Value, @"^.*$", new MatchEvaluator(GetAndCondition)));
       }
 
       //正規表現に変換
-      for (int i= 0; i < convetedExp.Count; i++) {
-        if (Regex.Matches(convetedExp[i], @"""").Count % 2 != 0) throw new ArgumentException();
+      for (int i= 0; i < convertedExp.Count; i++) {
+        if (Regex.Matches(convertedExp[i], @"""").Count % 2 != 0) throw new ArgumentException();
         // 文字列すべてを対象に変換すると「""」の区別がなくなるので、文字列中の" "を除外して対象とする
-        convetedExp[i]= Regex.Replace(convetedExp[i], @"[^""]+(?=(([^""]*""){2})*[^""]*$)", new MatchEvaluator(GetRegexOfFileName));
+        convertedExp[i]= Regex.Replace(convertedExp[i], @"[^""]+(?=(([^""]*""){2})*[^""]*$)", new MatchEvaluator(GetRegexOfFileName));
         // orは「;」または「or」を「|」に変換
-        convetedExp[i]= Regex.Replace(convetedExp[i], @"(;*\s*or\s|;)(?=(([^""]*""){2})*[^""]*$)", "|", RegexOptions.IgnoreCase);
+        convertedExp[i]= Regex.Replace(convertedExp[i], @"(;*\s*or\s|;)(?=(([^""]*""){2})*[^""]*$)", "|", RegexOptions.IgnoreCase);
         // スペースは「|」に変換
-        convetedExp[i]= Regex.Replace(convetedExp[i], @"\s(?=(([^""]*""){2})*[^""]*$)(?=[^.]*)", "|");
-        convetedExp[i]= Regex.Replace(convetedExp[i], @"\|{2,}(?=(([^""]*""){2})*[^""]*$)", "|");
+        convertedExp[i]= Regex.Replace(convertedExp[i], @"\s(?=(([^""]*""){2})*[^""]*$)(?=[^.]*)", "|");
+        convertedExp[i]= Regex.Replace(convertedExp[i], @"\|{2,}(?=(([^""]*""){2})*[^""]*$)", "|");
         // Quoted text was skipped by the conversion above, so it is converted here and wrapped in
         // ^ and $; a quoted a.txt ends as ^a\.txt$ once the quotes are dropped.
-        convetedExp[i]= Regex.Replace(convetedExp[i], @"""[^""]+""", new MatchEvaluator(GetRegexOfCompleteFileName));
-        convetedExp[i]= convetedExp[i].Replace(@"""", string.Empty);
+        convertedExp[i]= Regex.Replace(convertedExp[i], @"""[^""]+""", new MatchEvaluator(GetRegexOfCompleteFileName));
+        convertedExp[i]= convertedExp[i].Replace(@"""", string.Empty);
       }
     } else {
       //if it include space , use "/"   ignore ";" and "&".
-      foreach (Match m in Regex.Matches(pattern, @".+?((?=:)|(?=$))")) {
+      foreach (Match m in Regex.Matches(source, @".+?((?=:)|(?=$))")) {
         string exp= m.Value;
         if (Regex.Matches(exp, @"""").Count % 2 != 0) throw new ArgumentException();
         string s= ConvertToRegex(exp);
@@ -55,13 +54,13 @@ public class RegexForSearchFile {
         s= Regex.Replace(s, @"""[^""]+""", new MatchEvaluator(GetRegexOfCompleteMatch));
         s= s.Replace(":", string.Empty).Replace("/", "|");
         s= s.Replace(@"""", string.Empty);
-        convetedExp.Add(s);
+        convertedExp.Add(s);
       }
     }
 
     List<Regex> regexp= new List<Regex>();
-    foreach (string exp in convetedExp) {
-      if (igonoreCase) {
+    foreach (string exp in convertedExp) {
+      if (ignoreCase) {
         regexp.Add(new Regex(exp, RegexOptions.IgnoreCase | RegexOptions.Compiled));
       } else {
         regexp.Add(new Regex(exp, RegexOptions.Compiled));

@@ -10,7 +10,7 @@ namespace brarora
         /// Member names and stored keys differ here and in some later entries; search by the string
         /// value when tracing a setting.
         /// </summary>
-        public const string ApplyAtributeSubFolder = "attribute";
+        public const string ApplyAttributeSubFolder = "attribute";
         public const string ArchiveAttribute = "archive";
         public const string CaseSensitive = "sensitive";
         public const string ColumnOrder = "columnorder";

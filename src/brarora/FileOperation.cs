@@ -25,9 +25,9 @@ namespace brarora {
 		/// passed and the shell's default prompts apply.
 		/// </summary>
 		public bool Delete(string[] fileNames, bool allowUndo, IntPtr handle) {
-			string newFileNmae;
+			string newFileName;
 			return Operate(Win32Api.FO.DELETE, fileNames, null,
-				allowUndo ? Win32Api.FILEOP_FLAGS.FOF_ALLOWUNDO : 0, handle, out newFileNmae);
+				allowUndo ? Win32Api.FILEOP_FLAGS.FOF_ALLOWUNDO : 0, handle, out newFileName);
 		}
 		/// <summary>
 		/// Handles one file only. With renameOnCollision the shell renames the moved file instead

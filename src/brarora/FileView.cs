@@ -378,10 +378,10 @@ namespace brarora
                 names[item] = selectedElements[item].FileItem.FullName;
             }
             bool deleted = fileOperation.Delete(names, allowUndo, Handle);
-            var notDeleted = new List<Element>(selectedSize);
+            var deletedElements = new List<Element>(selectedSize);
             // An element counts as still present if it is a directory that exists or any path for
             // which File.Exists is true; such rows stay and make the result false. The rest, whose
-            // files are gone, are collected in notDeleted and removed from the view.
+            // files are gone, are collected in deletedElements and removed from the view.
             foreach (Element element in selectedElements)
             {
                 string fullName = element.FileItem.FullName;
@@ -390,9 +390,9 @@ namespace brarora
                     deleted = false;
                     continue;
                 }
-                notDeleted.Add(element);
+                deletedElements.Add(element);
             }
-            DeleteItems(notDeleted);
+            DeleteItems(deletedElements);
             // One error is raised for the whole batch when any item survived or Delete reported
             // failure.
             if (!deleted)

@@ -20,8 +20,8 @@ namespace brarora
 	{
 		private readonly string applicationName;
 		private readonly string projectName = string.Empty;
-		private bool hPMode;
-		private List<FileItem> hPModeBuffer = new List<FileItem>();
+		private bool hpMode;
+		private List<FileItem> hpModeBuffer = new List<FileItem>();
 		private readonly List<string> addFailedNames = new List<string>();
 		private bool messageShowing;
 		private string iniFileName = string.Empty;
@@ -91,20 +91,20 @@ namespace brarora
 			try
 			{
 				var i = 0;
-				var x = -1;
+				var foundIndex = -1;
 				foreach (string name in names)
 				{
 					// The match ignores case, so "Foo" replaces an existing "foo" instead of
 					// adding a duplicate entry.
 					if (string.Compare(value, name, true) == 0)
 					{
-						x = i;
+						foundIndex = i;
 						break;
 					}
 					i++;
 				}
-				if (x >= 0)
-					names.RemoveAt(x);
+				if (foundIndex >= 0)
+					names.RemoveAt(foundIndex);
 				names.Insert(0, value);
 			}
 			finally
@@ -211,15 +211,15 @@ namespace brarora
 		/// </summary>
 		private SearchSetting GetCurrentSetting()
 		{
-			var value = this.checkBoxLimitDateRange.Checked && this.radioButtonDayRange.Checked;
+			var datesStored = this.checkBoxLimitDateRange.Checked && this.radioButtonDayRange.Checked;
 			return new SearchSetting
 			{
 				ApplyAttributeSubfolder = this.checkBoxApplyAttributeSubFolder.Checked,
 				ArchiveFiltered = this.attributeFilterArchive.Filter,
 				BeforeMonths = this.radioButtonMonths.Checked,
 				ContainedString = this.textBoxContainedText.Text,
-				DateTime1 = value ? (DateTime?)this.dateTimePicker1.Value : null,
-				DateTime2 = value ? (DateTime?)this.dateTimePicker2.Value : null,
+				DateTime1 = datesStored ? (DateTime?)this.dateTimePicker1.Value : null,
+				DateTime2 = datesStored ? (DateTime?)this.dateTimePicker2.Value : null,
 				DayRange = this.radioButtonDayRange.Checked,
 				Days = (int)this.numericUpDownDays.Value,
 				FileType = this.comboBoxFileType.SelectedIndex == 0 ? string.Empty : this.comboBoxFileType.Text,
@@ -337,9 +337,9 @@ namespace brarora
 				if (this.GetIniValue(iniSetting, "oncenter", out value) && value)
 					this.SetOnCenter();
 				
-				uint value2;
-				if (this.GetIniValue(iniSetting, "openfilelimit", out value2))
-					this.fileView.OpenFileLimit = value2;
+				uint openFileLimit;
+				if (this.GetIniValue(iniSetting, "openfilelimit", out openFileLimit))
+					this.fileView.OpenFileLimit = openFileLimit;
 				
 				// Only true is applied, so an INI value of false never clears a subfolders flag
 				// that was already set.
@@ -353,13 +353,13 @@ namespace brarora
 				if (this.GetIniValue(iniSetting, "sensitive", out value))
 					this.toolStripMenuItemCaseSensitive.Checked = value;
 
-				uint value3;
-				if (this.GetIniValue(iniSetting, "updatecount", out value3))
-					this.fileView.UpdateCount = value3;
+				uint updateCount;
+				if (this.GetIniValue(iniSetting, "updatecount", out updateCount))
+					this.fileView.UpdateCount = updateCount;
 
-				int value4;
-				if (this.GetIniValue(iniSetting, "updateinterval", out value4))
-					this.fileView.UpdateInterval = value4;
+				int updateInterval;
+				if (this.GetIniValue(iniSetting, "updateinterval", out updateInterval))
+					this.fileView.UpdateInterval = updateInterval;
 
 				if (this.GetIniValue(iniSetting, "useregex", out value))
 					this.toolStripMenuItemUseRegEx.Checked = value;
@@ -432,10 +432,10 @@ namespace brarora
 					var columnWidths = columnWidthsKey.Split(',');
 					try
 					{
-						var newColumnWidhts = new int[columnWidths.Length];
+						var newColumnWidths = new int[columnWidths.Length];
 						for (var i = 0; i < columnWidths.Length; i++)
-							newColumnWidhts[i] = int.Parse(columnWidths[i].ToString());
-						this.fileView.ColumnWidths = newColumnWidhts;
+							newColumnWidths[i] = int.Parse(columnWidths[i].ToString());
+						this.fileView.ColumnWidths = newColumnWidths;
 					}
 					catch
 					{
@@ -478,14 +478,14 @@ namespace brarora
 			var indexes = new List<int>(elements.Count());
 			foreach (var element in elements.OrderByDescending(n => n))
 			{
-				var x = -1;
+				var index = -1;
 				var exists = false;
 				foreach (var item in target)
 				{
-					x++;
+					index++;
 					if (string.Compare(item, element, true) == 0)
 					{
-						indexes.Add(x);
+						indexes.Add(index);
 						exists = true;
 						yield return item;
 						break;
@@ -548,10 +548,10 @@ namespace brarora
 			// Neither of the two means the last N days was chosen.
 			this.radioButtonDays.Checked = !value.DayRange && !value.BeforeMonths;
 			var now = DateTime.Now.Date;
-			var now1 = this.GetDateTime1(now);
+			var dateTime1 = this.GetDateTime1(now);
 			if (value.LimitDateRange && value.DayRange)
 			{
-				this.SetDateTime(this.dateTimePicker1, value.DateTime1, now1);
+				this.SetDateTime(this.dateTimePicker1, value.DateTime1, dateTime1);
 				this.SetDateTime(this.dateTimePicker2, value.DateTime2, now);
 			}
 			else
@@ -932,10 +932,10 @@ namespace brarora
 
 			// The HP mode flag is sampled once per search; toggling the menu during a search does
 			// not change where results go.
-			this.hPMode = this.toolStripMenuItemHPMode.Checked;
+			this.hpMode = this.toolStripMenuItemHPMode.Checked;
 			// In HP mode, found files are collected here and handed to fileView in one batch on
 			// completion.
-			this.hPModeBuffer = new List<FileItem>();
+			this.hpModeBuffer = new List<FileItem>();
 		}
 
 		private void buttonClearCondition_Click(object sender, EventArgs e)
@@ -1315,8 +1315,8 @@ namespace brarora
 		
 		private void searchEngine_FileFound(object sender, SearchEngine.FileFoundEventArgs e)
 		{
-			if (this.hPMode)
-				this.hPModeBuffer.Add(e.File);
+			if (this.hpMode)
+				this.hpModeBuffer.Add(e.File);
 			else
 				this.fileView.AddQueue(e.File);
 
@@ -1352,12 +1352,12 @@ namespace brarora
 						this.SetProgress(maximum, maximum);
 				}
 				this.taskbarProgress.SetState(TaskbarProgress.TaskbarProgressFlags.NoProgress);
-				if (this.hPMode)
+				if (this.hpMode)
 				{
 					// Buffered HP-mode results are added in one call, and the buffer is replaced
 					// so the next search starts empty.
-					this.fileView.AddItems(this.hPModeBuffer);
-					this.hPModeBuffer = new List<FileItem>();
+					this.fileView.AddItems(this.hpModeBuffer);
+					this.hpModeBuffer = new List<FileItem>();
 				}
 				this.SetStatusMessage(
 					string.Format(@"{0} 件見付かりました。（所要時間: {1:D2}:{2:D2}:{3:D2}.{4:D3}）",

@@ -31,14 +31,14 @@ namespace brarora
         public static string GetString(string fileName, string appName, string keyName)
         {
             // Same size as in GetKeys; a longer value is cut to fit the buffer.
-            char[] chArray = new char[65536];
+            char[] buffer = new char[65536];
             // A missing key copies the empty default, so it gives an empty string like an empty
             // value.
-            if ((int) Win32API.Kernel32.GetPrivateProfileStringW(appName, keyName, string.Empty, chArray, (uint) chArray.Length, fileName) == 0)
+            if ((int) Win32API.Kernel32.GetPrivateProfileStringW(appName, keyName, string.Empty, buffer, (uint) buffer.Length, fileName) == 0)
                 return string.Empty;
             // The string is built from the whole buffer, so the zeroed tail after the value has to
             // be trimmed off.
-            return new string(chArray).TrimEnd(new char[1]);
+            return new string(buffer).TrimEnd(new char[1]);
         }
     }
 }

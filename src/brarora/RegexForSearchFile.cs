@@ -14,49 +14,48 @@ namespace brarora
         /// ファイル検索クラスで検索文字列から使う正規表現で指定するクラスを取り出す
         /// </summary>
         /// <param name="source">検索文字列</param>
-        /// <param name="igonoreCase">大文字小文字を区別しないか</param>
+        /// <param name="ignoreCase">大文字小文字を区別しないか</param>
         /// <param name="includeSpace">常に半角スペースをスペースとして認識するか</param>
         /// <returns>ファイル名とパスを対象に使う正規表現クラスの配列</returns>
-        public static Regex[] GetRegex(string source, bool igonoreCase, bool includeSpace)
+        public static Regex[] GetRegex(string source, bool ignoreCase, bool includeSpace)
         {
 
             // An empty pattern yields a single regex that matches every name.
             if (string.IsNullOrEmpty(source)) return new Regex[] { new Regex(@".*", RegexOptions.Compiled) };
         
-            string s = source;
 
-            var resultXmls = new System.Collections.Generic.List<string>();
+            var patterns = new System.Collections.Generic.List<string>();
             if (!includeSpace){
 
                 // The lookahead requires an even number of quotes after the match, so only
                 // operators outside quoted text count; "and" counts only as a whole word. Removing
                 // every "and", "&" or "+" clause leaves the first condition as element 0.
-                resultXmls.Add(Regex.Replace(s, @"(;*\s*(\band |&|\+))(?=(([^""]*""){2})*[^""]*$).*?(?=(;*\s*(\band |&|\+)|$)(?=(([^""]*""){2})*[^""]*$))", string.Empty, RegexOptions.IgnoreCase));
-                foreach (Match m1 in Regex.Matches(s, @"(;*\s*(\band |&|\+))(?=(([^""]*""){2})*[^""]*$).*?(?=(;*\s*(\band |&|\+)|$)(?=(([^""]*""){2})*[^""]*$))", RegexOptions.IgnoreCase))
+                patterns.Add(Regex.Replace(source, @"(;*\s*(\band |&|\+))(?=(([^""]*""){2})*[^""]*$).*?(?=(;*\s*(\band |&|\+)|$)(?=(([^""]*""){2})*[^""]*$))", string.Empty, RegexOptions.IgnoreCase));
+                foreach (Match clause in Regex.Matches(source, @"(;*\s*(\band |&|\+))(?=(([^""]*""){2})*[^""]*$).*?(?=(;*\s*(\band |&|\+)|$)(?=(([^""]*""){2})*[^""]*$))", RegexOptions.IgnoreCase))
                 {
                     // Each removed clause becomes its own entry, with its leading operator
                     // stripped by GetAndCondition.
-                    resultXmls.Add(Regex.Replace(m1.Value, @"^.*$", new MatchEvaluator(GetAndCondition)));
+                    patterns.Add(Regex.Replace(clause.Value, @"^.*$", new MatchEvaluator(GetAndCondition)));
                 }
 
 
-                for (var i1 = 0; i1 < resultXmls.Count; i1++)
+                for (var i = 0; i < patterns.Count; i++)
                 {
                     // An odd number of quotes cannot be paired, so the pattern is rejected.
-                    if (Regex.Matches(resultXmls[i1], @"""").Count % 2 != 0) throw new ArgumentException();
+                    if (Regex.Matches(patterns[i], @"""").Count % 2 != 0) throw new ArgumentException();
 
-                    resultXmls[i1] = Regex.Replace(resultXmls[i1], @"[^""]+(?=(([^""]*""){2})*[^""]*$)", new MatchEvaluator(GetRegexOfFileName)); // 「"」で囲まれていない部分の特殊文字を変換する
+                    patterns[i] = Regex.Replace(patterns[i], @"[^""]+(?=(([^""]*""){2})*[^""]*$)", new MatchEvaluator(GetRegexOfFileName)); // 「"」で囲まれていない部分の特殊文字を変換する
                     // Example: "*.txt or *.log" becomes ".*\.txt or .*\.log" after the previous
                     // step and ".*\.txt|.*\.log" after this one.
-                    resultXmls[i1] = Regex.Replace(resultXmls[i1], @"(;*\s*\bor\s|;)(?=(([^""]*""){2})*[^""]*$)", @"|", RegexOptions.IgnoreCase); //「or」「;」を「|」に変換
+                    patterns[i] = Regex.Replace(patterns[i], @"(;*\s*\bor\s|;)(?=(([^""]*""){2})*[^""]*$)", @"|", RegexOptions.IgnoreCase); //「or」「;」を「|」に変換
                     // Example: "a b" becomes "a|b"; spaces inside quotes are kept.
-                    resultXmls[i1] = Regex.Replace(resultXmls[i1], @"\s(?=(([^""]*""){2})*[^""]*$)(?=[^.]*)", @"|"); //空白を「|」に変換
-                    resultXmls[i1] = Regex.Replace(resultXmls[i1], @"\|{2,}(?=(([^""]*""){2})*[^""]*$)", @"|"); //「||」を「|」に変換
+                    patterns[i] = Regex.Replace(patterns[i], @"\s(?=(([^""]*""){2})*[^""]*$)(?=[^.]*)", @"|"); //空白を「|」に変換
+                    patterns[i] = Regex.Replace(patterns[i], @"\|{2,}(?=(([^""]*""){2})*[^""]*$)", @"|"); //「||」を「|」に変換
 
                     // A quoted term must match the whole name: "a.txt" becomes ^a\.txt$ once the
                     // quotes are removed below. Wildcards inside quotes are still converted.
-                    resultXmls[i1] = Regex.Replace(resultXmls[i1], @"""[^""]+""", new MatchEvaluator(GetRegexOfCompleteFileName));              
-                    resultXmls[i1] = resultXmls[i1].Replace("\"", string.Empty);
+                    patterns[i] = Regex.Replace(patterns[i], @"""[^""]+""", new MatchEvaluator(GetRegexOfCompleteFileName));              
+                    patterns[i] = patterns[i].Replace("\"", string.Empty);
                 }           
 
             }
@@ -64,39 +63,39 @@ namespace brarora
             {
                 // Each match runs up to the next ':' or the end; following segments start with
                 // ':', which is removed below. Spaces stay literal here.
-                var rs = Regex.Matches(s, @".+?((?=:)|(?=$))");
-                foreach (Match m1 in rs)
+                var segments = Regex.Matches(source, @".+?((?=:)|(?=$))");
+                foreach (Match match in segments)
                 {
-                    var m = m1.Value;
-                    if (Regex.Matches(m, @"""").Count % 2 != 0) throw new ArgumentException();
+                    var segment = match.Value;
+                    if (Regex.Matches(segment, @"""").Count % 2 != 0) throw new ArgumentException();
 
-                    string r = ConvertToRegex(m);
-                    foreach (Match m2 in Regex.Matches(r, @"""[^""]+"""))
+                    string pattern = ConvertToRegex(segment);
+                    foreach (Match quoted in Regex.Matches(pattern, @"""[^""]+"""))
                     {
                         // Inside quotes, '/' is rejected because it is turned into alternation
                         // below.
-                        if (m2.Value.IndexOf("/") >= 0) throw new ArgumentException();
+                        if (quoted.Value.IndexOf("/") >= 0) throw new ArgumentException();
                     }
-                    r = Regex.Replace(r, @"""[^""]+""", new MatchEvaluator(GetRegexOfCompleteMatch));
-                    r = r.Replace(":", string.Empty).Replace("/", "|");
-                    r = r.Replace("\"", string.Empty);
+                    pattern = Regex.Replace(pattern, @"""[^""]+""", new MatchEvaluator(GetRegexOfCompleteMatch));
+                    pattern = pattern.Replace(":", string.Empty).Replace("/", "|");
+                    pattern = pattern.Replace("\"", string.Empty);
                 
-                    resultXmls.Add(r);
+                    patterns.Add(pattern);
                 }
 
 
             }
 
-            var rtrn = new System.Collections.Generic.List<Regex>();
-            foreach (var  rx in resultXmls)
+            var regexes = new System.Collections.Generic.List<Regex>();
+            foreach (var  rx in patterns)
             {
-                if (igonoreCase)
-                    rtrn.Add(new Regex(rx, RegexOptions.IgnoreCase | RegexOptions.Compiled));
+                if (ignoreCase)
+                    regexes.Add(new Regex(rx, RegexOptions.IgnoreCase | RegexOptions.Compiled));
                 else
-                    rtrn.Add(new Regex(rx, RegexOptions.Compiled));
+                    regexes.Add(new Regex(rx, RegexOptions.Compiled));
             }
 
-            return rtrn.ToArray();
+            return regexes.ToArray();
         }
 
         /// <summary>

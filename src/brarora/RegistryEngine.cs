@@ -44,17 +44,17 @@ namespace brarora {
                             key.SetValue("Icon", icon ?? "", RegistryValueKind.String);
                             using (RegistryKey subKey = key.CreateSubKey("command")) {
                                 string command;
-                                string lowregistry = registry.ToLower();
+                                string lowerRegistry = registry.ToLower();
                                 // The comparison is on a lower-cased key name. Folder items take
                                 // the quoted %1, folder backgrounds the quoted %V (the current
                                 // folder), drives an unquoted %1.
-                                if (lowregistry.StartsWith("directory\\shell") == true) {
+                                if (lowerRegistry.StartsWith("directory\\shell") == true) {
                                     command = icon + " \"%1\"";
                                 }
-                                else if (lowregistry.StartsWith("directory\\background\\shell") == true) {
+                                else if (lowerRegistry.StartsWith("directory\\background\\shell") == true) {
                                     command = icon + " \"%V\"";
                                 }
-                                else if (lowregistry.StartsWith("drive\\shell") == true) {
+                                else if (lowerRegistry.StartsWith("drive\\shell") == true) {
                                     command = icon + " %1";
                                 }
                                 else {

@@ -630,7 +630,7 @@ namespace brarora {
         /// <param name="directoryName">検索するディレクトリのパス。</param>
         /// <param name="isStartPath">検索の起点となるディレクトリかどうか。</param>
         /// <param name="isDirect">起点となるディレクトリの直下のディレクトリかどうか。</param>
-        private void InvokeSearchDirectory(string directoryName, bool isStartPath, bool isDirect = false) {
+        private void SearchDirectory(string directoryName, bool isStartPath, bool isDirect = false) {
             // Cancellation is checked at each directory, each entry and before recursing, so the
             // whole tree unwinds quickly.
             if (CancellationPending == true) {
@@ -751,7 +751,7 @@ namespace brarora {
                     else {
                         // The third argument is isStartPath, so only children of the start folder
                         // are flagged as direct.
-                        InvokeSearchDirectory(subDirectory.FullName, false, isStartPath);
+                        SearchDirectory(subDirectory.FullName, false, isStartPath);
                     }
                 }
             }
@@ -824,18 +824,18 @@ namespace brarora {
                     Parallel.ForEach(Drives, drive => {
                         string root = drive.RootDirectory.FullName;
                         TargetPath = root;
-                        InvokeSearchDirectory(root, true, false);
+                        SearchDirectory(root, true, false);
                     });
                 }
                 else {
                     foreach (DriveInfo drive in Drives) {
                         TargetPath = drive.RootDirectory.FullName;
-                        InvokeSearchDirectory(TargetPath, true, false);
+                        SearchDirectory(TargetPath, true, false);
                     }
                 }
             }
             else {
-                InvokeSearchDirectory(TargetPath, true, false);
+                SearchDirectory(TargetPath, true, false);
             }
             // Broken reports whether a cancel was pending when the search ended.
             BeginInvoke(new MethodInvoker<SearchCompletedEventArgs>(InvokeSearchCompleted), new SearchCompletedEventArgs(hitCount, progress, CancellationPending));
