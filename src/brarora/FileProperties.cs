@@ -84,7 +84,7 @@ namespace brarora {
       }
 
       // Empty root id list
-      bw.Write((int)0);
+      bw.Write(0);
 
       // Actual IDLIST data
       foreach (byte[] id in idList) {

@@ -244,7 +244,7 @@ namespace brarora
             iconClick = false;
             // DoubleClickTime is in milliseconds and a TimeSpan tick is 100 ns, so 500 ms becomes
             // 5,000,000 ticks, half a second.
-            inputLimit = new TimeSpan(SystemInformation.DoubleClickTime * 10000);
+            inputLimit = new TimeSpan(SystemInformation.DoubleClickTime * TimeSpan.TicksPerMillisecond);
             lastClickedColumn = SortType.None;
             lastTypedTime = DateTime.MinValue;
             orderByDescending = false;
@@ -1188,9 +1188,9 @@ namespace brarora
             item.SubItems.Add(element.Type);
             // These values are already strings cached in Element, so ToString returns them
             // unchanged.
-            item.SubItems.Add(element.LastWriteTime.ToString());
-            item.SubItems.Add(element.CreationTime.ToString());
-            item.SubItems.Add(element.LastAccessTime.ToString());
+            item.SubItems.Add(element.LastWriteTime);
+            item.SubItems.Add(element.CreationTime);
+            item.SubItems.Add(element.LastAccessTime);
             item.ImageIndex = (int)element.FileItem.Icon;
             e.Item = item;
         }

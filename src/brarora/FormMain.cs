@@ -418,7 +418,7 @@ namespace brarora
 					{
 						var newColumnOrder = new int[columnOrder.Length];
 						for (var i = 0; i < columnOrder.Length; i++)
-							newColumnOrder[i] = int.Parse(columnOrder[i].ToString());
+							newColumnOrder[i] = int.Parse(columnOrder[i]);
 						this.fileView.ColumnOrder = newColumnOrder;
 					}
 					catch
@@ -434,7 +434,7 @@ namespace brarora
 					{
 						var newColumnWidths = new int[columnWidths.Length];
 						for (var i = 0; i < columnWidths.Length; i++)
-							newColumnWidths[i] = int.Parse(columnWidths[i].ToString());
+							newColumnWidths[i] = int.Parse(columnWidths[i]);
 						this.fileView.ColumnWidths = newColumnWidths;
 					}
 					catch
@@ -779,7 +779,7 @@ namespace brarora
 			keys["includespace"] = this.toolStripMenuItemIncludeSpace.Checked.ToString();
 			keys["oncenter"] = this.GetOnCenter().ToString();
 			keys["openfilelimit"] = this.fileView.OpenFileLimit.ToString();
-			keys["priority"] = this.GetPriority().ToString().ToString();
+			keys["priority"] = this.GetPriority().ToString();
 			keys["parallel"] = this.toolStripMenuItemProcessAsParallel.Checked.ToString();
 			keys["noblinking"] = this.toolStripMenuItemNoContinuousBlinking.Checked.ToString();
 			keys["noprogress"] = this.toolStripMenuItemNoProgress.Checked.ToString();
@@ -1440,14 +1440,14 @@ namespace brarora
 			}
 			switch (result)
 			{
-				case 0:
+				case Constants.ExitCode.None:
 					this.ShowMessage(resultMessage, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
 					// The checked state flips only on exit code 0. For unknown codes it is re-read
 					// from the registry, since the outcome is uncertain.
 					this.toolStripMenuItemAddRightClickMenu.Checked = !check;
 					break;
-				case 1:
-				case 2:
+				case Constants.ExitCode.SecurityException:
+				case Constants.ExitCode.UnauthorizedAccessException:
 					this.ShowRegistryError(caption);
 					break;
 				default:

@@ -17,8 +17,8 @@ namespace brarora
             // Zero means nothing was copied, so an empty or missing section or an unreadable file
             // gives null rather than an empty array; the empty default keeps the API from copying
             // a default text in their place.
-            if (Win32API.Kernel32.GetPrivateProfileStringW(appName, (string) null, string.Empty, buffer, (uint) buffer.Length, fileName) == 0U)
-                return (string[]) null;
+            if (Win32API.Kernel32.GetPrivateProfileStringW(appName, null, string.Empty, buffer, (uint) buffer.Length, fileName) == 0U)
+                return null;
             // new char[1] is a single null char, so this splits on the separators;
             // RemoveEmptyEntries drops the double-null end and the unused zeroed tail of the
             // buffer.
@@ -34,7 +34,7 @@ namespace brarora
             char[] buffer = new char[65536];
             // A missing key copies the empty default, so it gives an empty string like an empty
             // value.
-            if ((int) Win32API.Kernel32.GetPrivateProfileStringW(appName, keyName, string.Empty, buffer, (uint) buffer.Length, fileName) == 0)
+            if (Win32API.Kernel32.GetPrivateProfileStringW(appName, keyName, string.Empty, buffer, (uint) buffer.Length, fileName) == 0)
                 return string.Empty;
             // The string is built from the whole buffer, so the zeroed tail after the value has to
             // be trimmed off.

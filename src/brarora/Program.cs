@@ -53,22 +53,22 @@ namespace brarora {
             Application.SetCompatibleTextRenderingDefault(false);
             try {
                 if (AnalyzeArguments(args) == true) {
-                    return 0;
+                    return Constants.ExitCode.None;
                 }
             }
             catch (SecurityException) {
                 // Exit codes: 1 for a security exception, 2 for an access exception, -1 for
                 // anything else, and the window never opens.
-                return 1;
+                return Constants.ExitCode.SecurityException;
             }
             catch (UnauthorizedAccessException) {
-                return 2;
+                return Constants.ExitCode.UnauthorizedAccessException;
             }
             catch (Exception) {
                 return -1;
             }
             Application.Run(new FormMain());
-            return 0;
+            return Constants.ExitCode.None;
         }
         #region メソッド
 
